@@ -1,0 +1,9 @@
+namespace Web
+{
+    public partial class Error
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Label lblMsg;
+    }
+}
