@@ -51,7 +51,7 @@ nginx -c $RUN/nginx.conf & pids+=($!)
 for i in $(seq 120); do curl -sf -o /dev/null http://127.0.0.1:8080/Login.aspx && break; sleep 1; done
 echo "Serving http://127.0.0.1:8080/Login.aspx"
 if [ "$1" = test ]; then
-  MAILDIR=$RUN/mail/new dotnet test tests/Tests.csproj -nologo
+  dotnet test tests/Tests.csproj -nologo
 else
   wait
 fi

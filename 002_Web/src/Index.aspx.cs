@@ -137,7 +137,7 @@ namespace Web
             }
             catch (Exception exp)
             {
-                Response.Redirect("error.aspx?msg=" + exp.Message.Replace("\r\n", "$"));
+                Response.Redirect("Error.aspx?msg=" + exp.Message.Replace("\r\n", "$"));
             }
         }
 
@@ -168,7 +168,7 @@ namespace Web
             }
             catch (Exception exp)
             {
-                Response.Redirect("error.aspx?msg=" + exp.Message.Replace("\r\n", "$"));
+                Response.Redirect("Error.aspx?msg=" + exp.Message.Replace("\r\n", "$"));
             }
         }
     }

@@ -1,0 +1,60 @@
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Tests;
+
+public class MailTests
+{
+    /// <summary>The mails that the SMTP server stored with this subject, as (recipient, body).</summary>
+    public static List<(string To, string Body)> Mails(string subject) =>
+        Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../.run/mail/new"))
+            .Select(File.ReadAllText)
+            .Where(mail => mail.Contains($"\nSubject: {subject}\n"))
+            .Select(mail => (Regex.Match(mail, "\nTo: (.*)").Groups[1].Value,
+                Encoding.UTF8.GetString(Convert.FromBase64String(mail[(mail.IndexOf("\n\n") + 2)..]))))
+            .ToList();
+
+    public static string Send(Browser browser, string to, string type, string subject)
+    {
+        browser.Get("Index.aspx");
+        return browser.PostBack(("txtTo", to), ("rbtlType", type), ("txtSubject", subject), ("txtBody", "你好，勇士"), ("btnSend", "发送"));
+    }
+
+    [Fact]
+    public void SendsToEachAddress()
+    {
+        string subject = "Subject" + Guid.NewGuid().ToString("N");
+        var browser = Browser.LoggedIn(out _);
+        Assert.Contains("发送成功,共发送2封邮件", Send(browser, "a@mail.test;b@mail.test;", "1", subject));
+        Assert.Equal(new[] { ("a@mail.test", "你好，勇士"), ("b@mail.test", "你好，勇士") }, Mails(subject).Order());
+        Assert.DoesNotContain("发送成功", browser.PostBack(("btnCSend", "继续写信")));
+    }
+
+    [Fact]
+    public void SendsToGameAccount()
+    {
+        string subject = "Subject" + Guid.NewGuid().ToString("N");
+        Send(Browser.LoggedIn(out _), "tiger", "2", subject);
+        Assert.Equal("tiger@players.test", Assert.Single(Mails(subject)).To);
+    }
+
+    [Fact]
+    public void UnknownAccountEndsOnErrorPage()
+    {
+        var browser = Browser.LoggedIn(out _);
+        Assert.Contains("游戏账号不存在！", Send(browser, "nobody", "2", "Subject"));
+        Assert.StartsWith("/Error.aspx", browser.Location);
+        Assert.Contains("第一行</br>第二行", browser.Get("Error.aspx?msg=第一行$第二行"));
+    }
+
+    [Fact]
+    public void VisitorIsSentToLogin()
+    {
+        foreach (string page in new[] { "Index.aspx", "Error.aspx?msg=x" })
+        {
+            var browser = new Browser();
+            browser.Get(page);
+            Assert.Equal("/Login.aspx", browser.Location);
+        }
+    }
+}
