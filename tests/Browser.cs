@@ -21,14 +21,18 @@ public class Browser
 
     public string Get(string url) => Answer(client.GetAsync(url).Result);
 
-    /// <summary>Posts the last page's form back to its own URL, with its hidden fields and the given ones.</summary>
+    /// <summary>Posts the last page's form back to its own URL, with its hidden fields and the given ones;
+    /// a value that names an existing file is sent as that file.</summary>
     public string PostBack(params (string Name, string Value)[] fields)
     {
         var form = new MultipartFormDataContent();
         foreach (Match hidden in Regex.Matches(Page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
             form.Add(new StringContent(WebUtility.HtmlDecode(hidden.Groups[2].Value)), hidden.Groups[1].Value);
         foreach (var (name, value) in fields)
-            form.Add(new StringContent(value), name);
+            if (File.Exists(value))
+                form.Add(new ByteArrayContent(File.ReadAllBytes(value)), name, value);
+            else
+                form.Add(new StringContent(value), name);
         return Answer(client.PostAsync(Location, form).Result);
     }
 

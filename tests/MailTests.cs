@@ -5,14 +5,14 @@ namespace Tests;
 
 public class MailTests
 {
-    /// <summary>The mails that the SMTP server stored with this subject, as (recipient, body).</summary>
-    public static List<(string To, string Body)> Mails(string subject) =>
+    /// <summary>The mails that the SMTP server stored with this subject.</summary>
+    public static List<string> Mails(string subject) =>
         Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../.run/mail/new"))
             .Select(File.ReadAllText)
             .Where(mail => mail.Contains($"\nSubject: {subject}\n"))
-            .Select(mail => (Regex.Match(mail, "\nTo: (.*)").Groups[1].Value,
-                Encoding.UTF8.GetString(Convert.FromBase64String(mail[(mail.IndexOf("\n\n") + 2)..]))))
             .ToList();
+
+    public static string To(string mail) => Regex.Match(mail, "\nTo: (.*)").Groups[1].Value;
 
     public static string Send(Browser browser, string to, string type, string subject)
     {
@@ -26,7 +26,9 @@ public class MailTests
         string subject = "Subject" + Guid.NewGuid().ToString("N");
         var browser = Browser.LoggedIn(out _);
         Assert.Contains("发送成功,共发送2封邮件", Send(browser, "a@mail.test;b@mail.test;", "1", subject));
-        Assert.Equal(new[] { ("a@mail.test", "你好，勇士"), ("b@mail.test", "你好，勇士") }, Mails(subject).Order());
+        var mails = Mails(subject);
+        Assert.Equal(new[] { "a@mail.test", "b@mail.test" }, mails.Select(To).Order());
+        Assert.All(mails, mail => Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("你好，勇士")), mail));
         Assert.DoesNotContain("发送成功", browser.PostBack(("btnCSend", "继续写信")));
     }
 
@@ -35,7 +37,7 @@ public class MailTests
     {
         string subject = "Subject" + Guid.NewGuid().ToString("N");
         Send(Browser.LoggedIn(out _), "tiger", "2", subject);
-        Assert.Equal("tiger@players.test", Assert.Single(Mails(subject)).To);
+        Assert.Equal("tiger@players.test", To(Assert.Single(Mails(subject))));
     }
 
     [Fact]
@@ -50,7 +52,7 @@ public class MailTests
     [Fact]
     public void VisitorIsSentToLogin()
     {
-        foreach (string page in new[] { "Index.aspx", "Error.aspx?msg=x" })
+        foreach (string page in new[] { "Index.aspx", "Error.aspx?msg=x", "Search.aspx?type=1", "TempEmail.aspx" })
         {
             var browser = new Browser();
             browser.Get(page);
