@@ -14,7 +14,7 @@ public class MailTests
 
     public static string To(string mail) => Regex.Match(mail, "\nTo: (.*)").Groups[1].Value;
 
-    public static string Send(Browser browser, string to, string type, string subject)
+    static string Send(Browser browser, string to, string type, string subject)
     {
         browser.Get("Index.aspx");
         return browser.PostBack(("txtTo", to), ("rbtlType", type), ("txtSubject", subject), ("txtBody", "你好，勇士"), ("btnSend", "发送"));
