@@ -43,8 +43,9 @@ public class Browser
     }
 
     /// <summary>Registers a new user through Register.aspx and logs in with it.</summary>
-    public static Browser LoggedIn(out string name, string password = "secret")
+    public static Browser LoggedIn(out string name)
     {
+        const string password = "secret";
         var browser = new Browser();
         name = "user" + Guid.NewGuid().ToString("N")[..10];
         browser.Get("Register.aspx");

@@ -20,9 +20,9 @@ namespace DataBase
             get { return DbProviderFactories.GetFactory(Setting.ProviderName); }
         }
 
-        private static DbCommand BuildCommand(string storedProcName, IDataParameter[] parameters)
+        private static DbCommand BuildCommand(DbProviderFactory factory, string storedProcName, IDataParameter[] parameters)
         {
-            DbConnection connection = Factory.CreateConnection();
+            DbConnection connection = factory.CreateConnection();
             connection.ConnectionString = Setting.ConnectionString;
             DbCommand command = connection.CreateCommand();
             command.CommandText = storedProcName;
@@ -42,7 +42,7 @@ namespace DataBase
         /// </summary>
         public static int RunProcedure(string storedProcName, IDataParameter[] parameters, out int rowsAffected)
         {
-            DbCommand command = BuildCommand(storedProcName, parameters);
+            DbCommand command = BuildCommand(Factory, storedProcName, parameters);
             using (command.Connection)
             {
                 command.Connection.Open();
@@ -61,10 +61,11 @@ namespace DataBase
         /// </summary>
         public static DataSet RunProcedure(string storedProcName, IDataParameter[] parameters, string tableName)
         {
-            DbCommand command = BuildCommand(storedProcName, parameters);
+            DbProviderFactory factory = Factory;
+            DbCommand command = BuildCommand(factory, storedProcName, parameters);
             using (command.Connection)
             {
-                DbDataAdapter adapter = Factory.CreateDataAdapter();
+                DbDataAdapter adapter = factory.CreateDataAdapter();
                 adapter.SelectCommand = command;
                 DataSet dataSet = new DataSet();
                 adapter.Fill(dataSet, tableName);
