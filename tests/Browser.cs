@@ -22,7 +22,7 @@ public class Browser
     public string Get(string url) => Answer(client.GetAsync(url).Result);
 
     /// <summary>Posts the last page's form back to its own URL, with its hidden fields and the given ones;
-    /// a value that names an existing file is sent as that file.</summary>
+    /// a value that names an existing file is sent as that file, under its name alone.</summary>
     public string PostBack(params (string Name, string Value)[] fields)
     {
         var form = new MultipartFormDataContent();
@@ -30,7 +30,7 @@ public class Browser
             form.Add(new StringContent(WebUtility.HtmlDecode(hidden.Groups[2].Value)), hidden.Groups[1].Value);
         foreach (var (name, value) in fields)
             if (File.Exists(value))
-                form.Add(new ByteArrayContent(File.ReadAllBytes(value)), name, value);
+                form.Add(new ByteArrayContent(File.ReadAllBytes(value)), name, Path.GetFileName(value));
             else
                 form.Add(new StringContent(value), name);
         return Answer(client.PostAsync(Location, form).Result);

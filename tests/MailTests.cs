@@ -14,10 +14,20 @@ public class MailTests
 
     public static string To(string mail) => Regex.Match(mail, "\nTo: (.*)").Groups[1].Value;
 
-    static string Send(Browser browser, string to, string type, string subject)
+    /// <summary>A file that the tests attach, and how it shows in a mail.</summary>
+    public static string Attachment(out string encoded)
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, "附件内容");
+        encoded = Convert.ToBase64String(File.ReadAllBytes(file));
+        return file;
+    }
+
+    static string Send(Browser browser, string to, string type, string subject, string attachment = "")
     {
         browser.Get("Index.aspx");
-        return browser.PostBack(("txtTo", to), ("rbtlType", type), ("txtSubject", subject), ("txtBody", "你好，勇士"), ("btnSend", "发送"));
+        return browser.PostBack(("txtTo", to), ("rbtlType", type), ("txtSubject", subject), ("txtBody", "你好，勇士"),
+            ("fnAttachment", attachment), ("btnSend", "发送"));
     }
 
     [Fact]
@@ -25,19 +35,21 @@ public class MailTests
     {
         string subject = "Subject" + Guid.NewGuid().ToString("N");
         var browser = Browser.LoggedIn(out _);
-        Assert.Contains("发送成功,共发送2封邮件", Send(browser, "a@mail.test;b@mail.test;", "1", subject));
+        string attachment = Attachment(out string encoded);
+        Assert.Contains("发送成功,共发送2封邮件", Send(browser, "a@mail.test;b@mail.test", "1", subject, attachment));
         var mails = Mails(subject);
         Assert.Equal(new[] { "a@mail.test", "b@mail.test" }, mails.Select(To).Order());
         Assert.All(mails, mail => Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("你好，勇士")), mail));
+        Assert.All(mails, mail => Assert.Contains(encoded, mail));
         Assert.DoesNotContain("发送成功", browser.PostBack(("btnCSend", "继续写信")));
     }
 
     [Fact]
-    public void SendsToGameAccount()
+    public void SendsToEachGameAccount()
     {
         string subject = "Subject" + Guid.NewGuid().ToString("N");
-        Send(Browser.LoggedIn(out _), "tiger", "2", subject);
-        Assert.Equal("tiger@players.test", To(Assert.Single(Mails(subject))));
+        Send(Browser.LoggedIn(out _), "tiger;phoenix", "2", subject);
+        Assert.Equal(new[] { "phoenix@players.test", "tiger@players.test" }, Mails(subject).Select(To).Order());
     }
 
     [Fact]

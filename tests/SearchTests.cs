@@ -27,13 +27,13 @@ public class SearchTests
     }
 
     [Theory]
-    [InlineData("1", "'dragon01@players.test;dragon02@players.test;'")]
-    [InlineData("2", "'dragon01;dragon02;'")]
-    public void SelectWritesTheChosenPlayersIntoTheOpener(string type, string written)
+    [InlineData("1", "1,2", "'dragon01@players.test;dragon02@players.test;'")]
+    [InlineData("2", "5", "'o\\u0027neil'")]
+    public void SelectWritesTheChosenPlayersIntoTheOpener(string type, string ids, string written)
     {
         var browser = SearchPage(type);
-        browser.PostBack(("txtGameAccount", "dragon"), ("btnSearch", "查找"));
-        string page = browser.PostBack(("chkid", "1"), ("chkid", "2"), ("btnSelect", "选择"));
+        browser.PostBack(("txtGameAccount", ""), ("btnSearch", "查找"));
+        string page = browser.PostBack(ids.Split(',').Select(id => ("chkid", id)).Append(("btnSelect", "选择")).ToArray());
         Assert.Contains($"getElementById('txtTo').value={written};window.close();", page);
     }
 
@@ -52,10 +52,9 @@ public class SearchTests
 public class DraftTests
 {
     [Fact]
-    public void SavedDraftIsListedOpenedAndSentWithItsAttachment()
+    public void SavedDraftIsListedOpenedEditedAndSentWithItsAttachment()
     {
-        string subject = "Draft" + Guid.NewGuid().ToString("N"), attachment = Path.GetTempFileName();
-        File.WriteAllText(attachment, "附件内容");
+        string subject = "Draft" + Guid.NewGuid().ToString("N"), attachment = MailTests.Attachment(out string encoded);
         var browser = Browser.LoggedIn(out _);
         browser.Get("Index.aspx");
         Assert.Contains("存稿成功！", browser.PostBack(("txtTo", "tiger"), ("rbtlType", "2"),
@@ -64,13 +63,15 @@ public class DraftTests
         string id = Regex.Match(browser.Get("TempEmail.aspx"), $"Index.aspx\\?id=(\\d+)\">{subject}<").Groups[1].Value;
         string page = browser.Get("Index.aspx?id=" + id);
         foreach (string shown in new[] { "value=\"tiger\" name=\"txtTo\"", "value=\"2\" checked=\"checked\"",
-            $"value=\"{subject}\"", "草稿正文</textarea>", $"<span id=\"lblAttachment\">{attachment}</span>" })
+            $"value=\"{subject}\"", "草稿正文</textarea>", $"/{Path.GetFileName(attachment)}</span>" })
             Assert.Contains(shown, page);
 
-        Assert.Contains("共发送1封邮件", browser.PostBack(("btnSend", "发送")));
-        string mail = Assert.Single(MailTests.Mails(subject));
+        Assert.Contains("共发送1封邮件", browser.PostBack(("txtTo", "tiger"), ("rbtlType", "2"),
+            ("txtSubject", "Edited" + subject), ("txtBody", "草稿正文"), ("btnSend", "发送")));
+        string mail = Assert.Single(MailTests.Mails("Edited" + subject));
         Assert.Equal("tiger@players.test", MailTests.To(mail));
         Assert.Contains($"filename={Path.GetFileName(attachment)}", mail);
+        Assert.Contains(encoded, mail);
         Assert.DoesNotContain(subject, browser.Get("TempEmail.aspx"));
     }
 }

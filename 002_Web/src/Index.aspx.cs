@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Configuration;
+using System.IO;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -40,11 +41,14 @@ namespace Web
                     DataSet tmpEmailDs = m_tmpEmail.GetTempEmailById(int.Parse(id));
                     if (tmpEmailDs.Tables["test"].Rows.Count > 0)
                     {
-                        txtTo.Text = tmpEmailDs.Tables["test"].Rows[0]["SendTo"].ToString();
-                        txtSubject.Text = tmpEmailDs.Tables["test"].Rows[0]["Subject"].ToString();
-                        txtBody.Text = tmpEmailDs.Tables["test"].Rows[0]["Body"].ToString();
-                        lblAttachment.Text = tmpEmailDs.Tables["test"].Rows[0]["Attachment"].ToString();
-                        rbtlType.SelectedIndex = int.Parse(tmpEmailDs.Tables["test"].Rows[0]["EmailType"].ToString());
+                        if (!IsPostBack)
+                        {
+                            txtTo.Text = tmpEmailDs.Tables["test"].Rows[0]["SendTo"].ToString();
+                            txtSubject.Text = tmpEmailDs.Tables["test"].Rows[0]["Subject"].ToString();
+                            txtBody.Text = tmpEmailDs.Tables["test"].Rows[0]["Body"].ToString();
+                            lblAttachment.Text = tmpEmailDs.Tables["test"].Rows[0]["Attachment"].ToString();
+                            rbtlType.SelectedIndex = int.Parse(tmpEmailDs.Tables["test"].Rows[0]["EmailType"].ToString());
+                        }
                         m_IsDraft = true;
                     }
                 }
@@ -63,21 +67,52 @@ namespace Web
             //指定电子邮件发送方式
             smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
             //创建电子邮件
-            MailMessage message = new MailMessage(strFrom, strto, strSubject, strBody);
-            message.BodyEncoding = System.Text.Encoding.UTF8;
-            message.IsBodyHtml = true;
-            if (lblAttachment.Text != "")
-            { 
-                Attachment data = new Attachment(lblAttachment.Text);
-                message.Attachments.Add(data);
+            using (MailMessage message = new MailMessage(strFrom, strto, strSubject, strBody))
+            {
+                message.BodyEncoding = System.Text.Encoding.UTF8;
+                message.IsBodyHtml = true;
+                if (lblAttachment.Text != "")
+                { 
+                    //附件只从附件目录中取
+                    string file = Path.GetFullPath(AttachmentFolder + lblAttachment.Text);
+                    if (!file.StartsWith(AttachmentFolder))
+                    {
+                        throw new Exception("附件不存在！");
+                    }
+                    Attachment data = new Attachment(file);
+                    message.Attachments.Add(data);
+                }
+                smtp.Send(message);
             }
-            smtp.Send(message);
+        }
+
+        /// <summary>
+        /// 附件目录
+        /// </summary>
+        private string AttachmentFolder
+        {
+            get { return Server.MapPath("~/App_Data/Attachment") + Path.DirectorySeparatorChar; }
+        }
+
+        /// <summary>
+        /// 把选的文件存进附件目录，记下它在目录中的位置
+        /// </summary>
+        private void SaveAttachment()
+        {
+            if (fnAttachment.Value != "")
+            {
+                string dir = Guid.NewGuid().ToString("N");
+                Directory.CreateDirectory(AttachmentFolder + dir);
+                lblAttachment.Text = dir + "/" + Path.GetFileName(fnAttachment.PostedFile.FileName);
+                fnAttachment.PostedFile.SaveAs(AttachmentFolder + lblAttachment.Text);
+            }
         }
 
         protected void btnSend_Click(object sender, EventArgs e)
         {
             try
             {
+                SaveAttachment();
                 m_Server = reader.GetValue("MailServer", typeof(string)).ToString();
                 m_User = reader.GetValue("MailServerUser", typeof(string)).ToString();
                 m_Pass = reader.GetValue("MailServerPassword", typeof(string)).ToString();
@@ -87,7 +122,7 @@ namespace Web
                         m_Emails = txtTo.Text;
                         break;
                     case "2":
-                        string[] GameAccount = txtTo.Text.Split(';');
+                        string[] GameAccount = txtTo.Text.TrimEnd(';').Split(';');
                         if (GameAccount.Length == 1)
                         {
                             m_Emails = m_Users.GetEmailByGameAccount(GameAccount[0]);
@@ -96,7 +131,7 @@ namespace Web
                         {
                             if (GameAccount.Length > 1)
                             {
-                                for (int i = 0; i < GameAccount.Length - 1; i++)
+                                for (int i = 0; i < GameAccount.Length; i++)
                                 {
                                     m_Emails = m_Emails + m_Users.GetEmailByGameAccount(GameAccount[i]) + ";";
                                 }
@@ -104,7 +139,7 @@ namespace Web
                         }
                         break;    
                 }
-                string[] ToEmails = m_Emails.Split(';');
+                string[] ToEmails = m_Emails.TrimEnd(';').Split(';');
                 if (ToEmails.Length == 1)
                 {
                     m_To = ToEmails[0];
@@ -119,7 +154,7 @@ namespace Web
                 {
                     if (ToEmails.Length > 1)
                     {
-                        for (int i = 0; i < ToEmails.Length - 1; i++)
+                        for (int i = 0; i < ToEmails.Length; i++)
                         {
                             m_To = ToEmails[i];
                             SendSMTPEMail(m_Server, m_User, m_Pass, m_To, txtSubject.Text, txtBody.Text);
@@ -128,7 +163,7 @@ namespace Web
                                 m_tmpEmail.DeleteDraft(int.Parse(Request["id"]));
                             }
                         }
-                        m_Count = ToEmails.Length-1;
+                        m_Count = ToEmails.Length;
                     }
                 }
                 lblMsg.Text = "发送成功,共发送"+m_Count+"封邮件";
@@ -162,7 +197,8 @@ namespace Web
         {
             try 
             {
-                m_tmpEmail.Save(txtTo.Text, rbtlType.SelectedIndex, txtSubject.Text, txtBody.Text, fnAttachment.Value);
+                SaveAttachment();
+                m_tmpEmail.Save(txtTo.Text, rbtlType.SelectedIndex, txtSubject.Text, txtBody.Text, lblAttachment.Text);
                 lblMsg.Text = "存稿成功！";
                 lblMsg.Visible = true;
             }

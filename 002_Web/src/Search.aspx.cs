@@ -100,7 +100,7 @@ namespace Web
                     }
                 }
 
-                String JScript = "window.opener.document.getElementById('txtTo').value='" + Emails + "';window.close();";
+                String JScript = "window.opener.document.getElementById('txtTo').value='" + HttpUtility.JavaScriptStringEncode(Emails) + "';window.close();";
                 CxJscript.Custom(JScript);
             }
         }
