@@ -38,6 +38,7 @@ http {
   proxy_temp_path $RUN/nginx/proxy; uwsgi_temp_path $RUN/nginx/uwsgi; scgi_temp_path $RUN/nginx/scgi;
   server {
     listen 127.0.0.1:8080;
+    location ~* ^/App_Data/ { return 404; }
     location / {
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
