@@ -74,8 +74,9 @@ namespace Web
                 if (lblAttachment.Text != "")
                 { 
                     //附件只从附件目录中取
-                    string file = Path.GetFullPath(AttachmentFolder + lblAttachment.Text);
-                    if (!file.StartsWith(AttachmentFolder))
+                    string folder = AttachmentFolder;
+                    string file = Path.GetFullPath(folder + lblAttachment.Text);
+                    if (!file.StartsWith(folder))
                     {
                         throw new Exception("附件不存在！");
                     }
@@ -101,10 +102,11 @@ namespace Web
         {
             if (fnAttachment.Value != "")
             {
+                string folder = AttachmentFolder;
                 string dir = Guid.NewGuid().ToString("N");
-                Directory.CreateDirectory(AttachmentFolder + dir);
+                Directory.CreateDirectory(folder + dir);
                 lblAttachment.Text = dir + "/" + Path.GetFileName(fnAttachment.PostedFile.FileName);
-                fnAttachment.PostedFile.SaveAs(AttachmentFolder + lblAttachment.Text);
+                fnAttachment.PostedFile.SaveAs(folder + lblAttachment.Text);
             }
         }
 
