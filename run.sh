@@ -12,7 +12,7 @@ done
 if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
-dotnet build 002_Web/Web.csproj -nologo -v q
+dotnet build Web/Web.csproj -nologo -v q
 mkdir -p $RUN/mail/tmp $RUN/mail/new $RUN/mail/cur $RUN/nginx
 pids=()
 trap 'kill ${pids[@]} 2>/dev/null; wait' EXIT
@@ -25,10 +25,10 @@ fi
 mariadbd --no-defaults --user=root --datadir=$RUN/db --socket=$RUN/mysql.sock \
   --bind-address=127.0.0.1 --port=3306 >>$RUN/db.log 2>&1 & pids+=($!)
 for i in $(seq 60); do mysqladmin --socket=$RUN/mysql.sock ping >/dev/null 2>&1 && break; sleep 1; done
-[ -z "$fresh" ] || $SQL <001_Biz/Database.sql
+[ -z "$fresh" ] || $SQL <Biz/Database.sql
 $SQL <stubs/Players.sql
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:8025 -c aiosmtpd.handlers.Mailbox $RUN/mail & pids+=($!)
-fastcgi-mono-server4 /applications=/:$ROOT/002_Web/src /socket=tcp:127.0.0.1:9000 >$RUN/mono.log 2>&1 & pids+=($!)
+fastcgi-mono-server4 /applications=/:$ROOT/Web/src /socket=tcp:127.0.0.1:9000 >$RUN/mono.log 2>&1 & pids+=($!)
 cat >$RUN/nginx.conf <<EOF
 daemon off; user root; pid $RUN/nginx.pid; error_log $RUN/nginx.log;
 events {}
@@ -42,7 +42,7 @@ http {
     location / {
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
-      fastcgi_param SCRIPT_FILENAME $ROOT/002_Web/src\$fastcgi_script_name;
+      fastcgi_param SCRIPT_FILENAME $ROOT/Web/src\$fastcgi_script_name;
       fastcgi_pass 127.0.0.1:9000;
     }
   }

@@ -1,4 +1,4 @@
--- 表与 001_Biz 调用的存储过程 (MariaDB)
+-- 表与 Biz 调用的存储过程 (MariaDB)
 CREATE DATABASE IF NOT EXISTS GameMail CHARACTER SET utf8mb4;
 USE GameMail;
 
