@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_Login.aspx.cs" Inherits="Web._Login" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Login.aspx.cs" Inherits="Web._Login" %>
 <%@ Register Src="UserControl/Login.ascx" TagName="Login" TagPrefix="uc1" %>
 <html>
 <head>
