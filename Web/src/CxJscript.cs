@@ -16,4 +16,4 @@ namespace Web
             HttpContext.Current.Response.Write(jscript);
         }
     }
-};
+}
